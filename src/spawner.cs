@@ -27,7 +27,7 @@ public class spawner : MonoBehaviour
             // Spawns half its size above the top edge so it enters from off screen.
             Vector2 spawnPosicion = new Vector2(Random.Range(-mitadTpantalla.x, mitadTpantalla.x), mitadTpantalla.y + spawnTamaño/2);
 
-            GameObject proyectilNuevo = (GameObject)Instantiate(proyectilesPreFab, spawnPosicion, Quaternion.Euler(Vector3.forward * spawnAng));
+            GameObject proyectilNuevo = Instantiate(proyectilesPreFab, spawnPosicion, Quaternion.Euler(Vector3.forward * spawnAng));
             // Scale is uniform and also sets the off screen margin each projectile uses.
             proyectilNuevo.transform.localScale = Vector2.one * spawnTamaño;
         }
