@@ -30,9 +30,9 @@ public class controles : MonoBehaviour
         }
     }
 
-    private void OnTriggerEnter2D(Collider2D triggerCollder)
+    private void OnTriggerEnter2D(Collider2D triggerCollider)
     {
-        if (triggerCollder.tag == "proyectil")
+        if (triggerCollider.tag == "proyectil")
         {
             if(OnplayerDeath != null)
             {

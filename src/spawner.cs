@@ -20,8 +20,8 @@ public class spawner : MonoBehaviour
         {
             // Arguments run from y to x, so the gap shrinks from y toward x as difficulty grows.
             // Example: (0.5, 1) at 50% gives 0.75 seconds.
-            float segEntreSpaws = Mathf.Lerp(segEntreSpawnsMinMax.y, segEntreSpawnsMinMax.x, dificultad.porcentajeDificultad());
-            sigSpawn = Time.time + segEntreSpaws;
+            float segEntreSpawns = Mathf.Lerp(segEntreSpawnsMinMax.y, segEntreSpawnsMinMax.x, dificultad.porcentajeDificultad());
+            sigSpawn = Time.time + segEntreSpawns;
             float spawnAng = Random.Range(-spawnAngMax, spawnAngMax);
             float spawnTamaño = Random.Range(spawnTminMax.x, spawnTminMax.y);
             // Spawns half its size above the top edge so it enters from off screen.
